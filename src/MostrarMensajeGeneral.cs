@@ -1,0 +1,18 @@
+using UnityEngine;
+
+/// <summary>
+/// Carries no behaviour; Start and Update are both empty.
+/// </summary>
+public class MostrarMensajeGeneral : MonoBehaviour
+{
+    // Start is called before the first frame update
+    void Start()
+    {
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+}
