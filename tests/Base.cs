@@ -1,0 +1,81 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Every test starts from a fresh engine, PlayerPrefs and console, and builds what its job needs
+/// as Unity would: the example's scenes, or objects whose Awake runs once they are wired.
+/// </summary>
+public abstract class Prueba : IDisposable
+{
+    protected readonly StringWriter consola = new StringWriter();
+    readonly TextWriter consolaOriginal = Console.Out;
+
+    protected Prueba()
+    {
+        Host.Reiniciar();
+        PG_Manager_Traducciones.lineasTextoMotorMultilenguaje = null;
+        Console.SetOut(consola);
+    }
+
+    public void Dispose()
+    {
+        Console.SetOut(consolaOriginal);
+        Host.Reiniciar();
+    }
+
+    protected static string Carpeta { get { return AppContext.BaseDirectory; } }
+
+    protected static string Config { get { return "file://" + Path.Combine(Carpeta, "config.txt"); } }
+
+    /// <summary>Starts the example's preload scene and runs frames until both downloads answered.</summary>
+    protected static PG_Manager_Preload IniciarApp(string url1 = null, string url2 = null)
+    {
+        Escenas.Registrar(url1 ?? Config, url2 ?? url1 ?? Config, Carpeta);
+        Host.PausaRealMs = 1;
+        Host.Iniciar(0);
+        Assert.True(Host.EsperarHasta(() => GoogleAnalyticsV4.Hits.Any(h => h.StartsWith("LogEvent FicheroDescargado")) || GoogleAnalyticsV4.Hits.Count(h => h.StartsWith("LogException")) == 2));
+        Host.Esperar(1f);
+        Host.PausaRealMs = 0;
+        return GameObject.Find("ControladorInicial").GetComponent<PG_Manager_Preload>();
+    }
+
+    protected static GameObject Objeto(string nombre, GameObject padre = null, bool activo = true)
+    {
+        GameObject go = new GameObject(nombre);
+        if (padre != null) go.transform.parent = padre.transform;
+        go.SetActive(activo);
+        return go;
+    }
+
+    /// <summary>A component wired before its Awake, as a scene does.</summary>
+    protected static T Con<T>(Action<T> preparar = null, GameObject go = null) where T : Component
+    {
+        T c = null;
+        Host.Construir(() =>
+        {
+            c = (go ?? Objeto(typeof(T).Name)).AddComponent<T>();
+            preparar?.Invoke(c);
+        });
+        return c;
+    }
+
+    protected static GameObject Buscar(string nombre) { return GameObject.Find(nombre); }
+
+    protected static void Clic(string nombre) { Host.Clic(GameObject.Find(nombre)); }
+
+    protected static PG_Manager_Mensajes Mensajes { get { return UnityEngine.Object.FindObjectOfType<PG_Manager_Mensajes>(); } }
+
+    /// <summary>The managers the scripts look up, outside the example's scenes.</summary>
+    protected static void Managers()
+    {
+        Con<GoogleAnalyticsV4>(null, Objeto("GAv4"));
+        Con<PG_Control_Audio_Efectos>();
+        PlayerPrefs.SetString("monedasFactor", "10");
+        PlayerPrefs.SetInt("pg_reproducirAudio", 1);
+    }
+}
