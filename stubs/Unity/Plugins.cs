@@ -28,13 +28,8 @@ public class LTDescr
 
     internal Vector3 Valor()
     {
-        Transform t = objetivo.transform;
-        switch (tipo)
-        {
-            case 0: case 1: return t.position;
-            case 5: return desde;
-            default: return t.localScale;
-        }
+        if (tipo == 5) return desde;
+        return tipo <= 1 ? objetivo.transform.position : objetivo.transform.localScale;
     }
 
     internal void Aplicar(Vector3 v)
