@@ -284,17 +284,18 @@ public class ArranqueTests : Prueba
         WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + (web == null ? PuertoLibre() : web.Puerto));
     }
 
-    /// <summary>One launch of the example with the web stand-in giving this date.</summary>
-    static void Sesion(string ruta, DateTime fecha)
+    /// <summary>One launch of the example with the web stand-in giving this date, until the date is read.</summary>
+    void Sesion(string ruta, DateTime fecha)
     {
         using (ServidorFecha web = new ServidorFecha(0, fecha))
         {
             Host.Reiniciar();
             Host.RutaPrefs = ruta;
             Proxy(web);
+            int leidas = consola.ToString().Split("despues de analizar fecha").Length;
             IniciarApp();
-            Host.PausaRealMs = 2;
-            Host.EsperarHasta(() => PlayerPrefs.GetString("fechaUltimaSesion") == fecha.ToShortDateString(), 1000);
+            Host.PausaRealMs = 10;
+            Assert.True(Host.EsperarHasta(() => consola.ToString().Split("despues de analizar fecha").Length > leidas, 1000));
             Host.PausaRealMs = 0;
         }
     }
@@ -345,7 +346,7 @@ public class ArranqueTests : Prueba
             Proxy(null);
             PlayerPrefs.SetString("fechaUltimaSesion", "null");
             Con<PG_Control_Fecha_Internet>();
-            Host.PausaRealMs = 2;
+            Host.PausaRealMs = 5;
             Host.Esperar(12f);
             string salida = consola.ToString();
             Assert.Equal(2, salida.Split("Servidor Probado").Length - 1);
