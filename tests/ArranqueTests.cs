@@ -338,6 +338,22 @@ public class ArranqueTests : Prueba
     }
 
     [Fact]
+    public void CofreLaserPagaTambienSuCantidadUnaSolaVezYSeOculta()
+    {
+        IniciarApp();
+        PG_RegaloDiario cofre = Mensajes.CofreRegalo.GetComponent<PG_RegaloDiario>();
+        cofre.cofreRegaloLaser = true;
+        Mensajes.MostrarRegalo();
+        Host.UnFrame();
+        Clic("CofreRegalo");
+        Clic("CofreRegalo");
+        Assert.Equal(1150, PlayerPrefs.GetInt("monedasConseguidas"));
+        Host.Esperar(2.1f);
+        Assert.False(Mensajes.CofreRegalo.activeSelf);
+        Assert.True(cofre.cofreCerrado.activeSelf && !cofre.cofreAbierto.activeSelf);
+    }
+
+    [Fact]
     public void SinWebReintentaUnaVezYSeRinde()
     {
         IWebProxy proxy = WebRequest.DefaultWebProxy;
