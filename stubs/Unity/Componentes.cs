@@ -71,11 +71,10 @@ namespace UnityEngine
     public class Sprite : Object
     {
         public Texture2D texture { get; private set; }
-        public Rect rect { get; private set; }
 
         public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot)
         {
-            return new Sprite { texture = texture, rect = rect };
+            return new Sprite { texture = texture };
         }
     }
 
@@ -174,18 +173,17 @@ namespace UnityEngine
 
 namespace UnityEngine.SceneManagement
 {
-    public enum LoadSceneMode { Single, Additive }
+    public enum LoadSceneMode { Single }
 
     public struct Scene
     {
         public string name { get; internal set; }
-        public int buildIndex { get; internal set; }
     }
 
     /// <summary>A load takes effect at the start of the next frame; an async one after progress reaches 0.9.</summary>
     public static class SceneManager
     {
-        public static Scene GetActiveScene() { return new Scene { name = Host.EscenaActual, buildIndex = Host.IndiceEscenaActual }; }
+        public static Scene GetActiveScene() { return new Scene { name = Host.EscenaActual }; }
 
         public static void LoadScene(int sceneBuildIndex) { Host.PedirEscena(sceneBuildIndex); }
 

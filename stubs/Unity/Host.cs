@@ -2,7 +2,6 @@
 // build index and name, one frame per call at a fixed step, clicks, the back key, pause and quit,
 // PlayerPrefs kept in a file, and the device's installed packages. Used by the example and tests.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -29,7 +28,6 @@ namespace UnityEngine
         public static int Frame { get; private set; }
         public static double Tiempo { get { return Frame * (double)Paso; } }
         public static string EscenaActual { get; private set; } = "";
-        public static int IndiceEscenaActual { get; private set; }
 
         /// <summary>Real milliseconds slept per frame, so that web replies can arrive in game time.</summary>
         public static int PausaRealMs;
@@ -53,7 +51,7 @@ namespace UnityEngine
         {
             objetos.Clear(); componentes.Clear(); corrutinas.Clear(); destrucciones.Clear(); escenas.Clear(); operaciones.Clear();
             escenaPendiente = null; atrasPendiente = atrasEsteFrame = salirPedido = Terminado = false;
-            Frame = 0; EscenaActual = ""; IndiceEscenaActual = 0; PausaRealMs = 0; RutaPrefs = null; Idioma = null;
+            Frame = 0; EscenaActual = ""; PausaRealMs = 0; RutaPrefs = null; Idioma = null;
             PaquetesInstalados.Clear(); UrlsAbiertas.Clear(); Comparticiones.Clear(); Excepciones.Clear(); Vibraciones = 0;
             PlayerPrefs.valores.Clear();
             Input.acceleration = Vector3.zero;
@@ -100,7 +98,6 @@ namespace UnityEngine
             {
                 if (!go.destruido && go.transform.parent == null && !go.persistente) DestruirAhora(go);
             }
-            IndiceEscenaActual = indice;
             if (escenas.TryGetValue(indice, out var escena))
             {
                 EscenaActual = escena.nombre;

@@ -59,8 +59,6 @@ namespace UnityEngine
         internal bool persistente;
         public Transform transform { get; }
 
-        public GameObject() : this("New Game Object") { }
-
         public GameObject(string name)
         {
             this.name = name;

@@ -86,14 +86,11 @@ namespace UnityEngine
         public static float value { get { return (float)generador.NextDouble(); } }
 
         public static int Range(int min, int max) { return max <= min ? min : generador.Next(min, max); }
-
-        public static float Range(float min, float max) { return min + (max - min) * value; }
     }
 
     public static class Time
     {
         public static float deltaTime { get { return Host.Paso; } }
-        public static float time { get { return (float)Host.Tiempo; } }
     }
 
     public enum KeyCode { Escape }
@@ -108,7 +105,6 @@ namespace UnityEngine
     public static class SleepTimeout
     {
         public const int NeverSleep = -1;
-        public const int SystemSetting = -2;
     }
 
     public static class Screen
