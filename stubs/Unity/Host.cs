@@ -172,8 +172,6 @@ namespace UnityEngine
             return condicion();
         }
 
-        public static GameObject Buscar(string nombre) { return GameObject.Find(nombre); }
-
         /// <summary>A touch on the object: OnMouseDown then OnMouseUp, then one frame.</summary>
         public static void Clic(GameObject go)
         {
