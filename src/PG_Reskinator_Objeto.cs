@@ -99,7 +99,6 @@ public class PG_Reskinator_Objeto : PG_Clase_Comunicadora {
 
         varTexto = GetComponent<Text>();
 
-        varFuente = GetComponent<Font>();
 
         varTextMesh = GetComponent<TextMesh>();
 

@@ -97,6 +97,8 @@ namespace UnityEngine
 
         public T GetComponent<T>()
         {
+            if (!typeof(Component).IsAssignableFrom(typeof(T)) && !typeof(T).IsInterface)
+                throw new ArgumentException("GetComponent requires that the requested component '" + typeof(T).Name + "' derives from MonoBehaviour or Component or is an interface.");
             foreach (Component c in componentes)
             {
                 if (!c.destruido && c is T t) return t;
