@@ -1,7 +1,6 @@
 // Stand-ins of the plugins the scripts call: LeanTween (a small working tween engine that advances
 // with the host's frames), AdinCube (ad service: prints and records, the rewarded ad is watched to
-// the end), GoogleAnalyticsV4 (analytics service: prints and records each hit) and the template
-// base class TalroDor.MonobehaviourHelper.
+// the end) and GoogleAnalyticsV4 (analytics service: prints and records each hit).
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -203,10 +202,4 @@ public class GoogleAnalyticsV4 : MonoBehaviour
     {
         Anotar("LogException " + exceptionDescription + " " + isFatal);
     }
-}
-
-namespace TalroDor
-{
-    /// <summary>The template's base class: a MonoBehaviour with nothing added.</summary>
-    public class MonobehaviourHelper : MonoBehaviour { }
 }
