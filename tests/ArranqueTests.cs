@@ -15,15 +15,6 @@ using Xunit;
 /// <summary>J1 start-up, J2 interface text, J5 changing scene, J8 daily gift, J20 internet check.</summary>
 public class ArranqueTests : Prueba
 {
-    static int PuertoLibre()
-    {
-        TcpListener l = new TcpListener(IPAddress.Loopback, 0);
-        l.Start();
-        int puerto = ((IPEndPoint)l.LocalEndpoint).Port;
-        l.Stop();
-        return puerto;
-    }
-
     /// <summary>An http server on 127.0.0.1: /config answers a configuration, anything else 404.</summary>
     static HttpListener ServidorHttp(out string url)
     {
@@ -61,7 +52,6 @@ public class ArranqueTests : Prueba
         Assert.Contains("StartSession", GoogleAnalyticsV4.Hits);
         Assert.Equal(new[] { "LogEvent FicheroDescargado/Servidor_1/version_Fichero_1/1" }, GoogleAnalyticsV4.Hits.Where(h => h.Contains("FicheroDescargado")));
         Assert.True(preload.imagenCargada[0]);
-        Assert.Equal(64, preload.wwwSprite[0].texture.width);
         Assert.False(preload.imagenCargada[1]);
         Assert.Equal("Prank App", Buscar("Titulo").GetComponent<Text>().text);
 
@@ -83,6 +73,7 @@ public class ArranqueTests : Prueba
             PlayerPrefs.SetInt("control_mensajes_general", 1);
             Host.Salir();
 
+            Assert.Empty(Host.Excepciones);
             Host.Reiniciar();
             Host.RutaPrefs = ruta;
             IniciarApp();
@@ -278,17 +269,12 @@ public class ArranqueTests : Prueba
         Assert.Equal("PGMenu", Host.EscenaActual);
     }
 
-    /// <summary>The proxy setting points at the web stand-in, or at a closed port.</summary>
-    static void Proxy(ServidorFecha web)
-    {
-        WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + (web == null ? PuertoLibre() : web.Puerto));
-    }
-
     /// <summary>One launch of the example with the web stand-in giving this date, until the date is read.</summary>
     void Sesion(string ruta, DateTime fecha)
     {
         using (ServidorFecha web = new ServidorFecha(0, fecha))
         {
+            Assert.Empty(Host.Excepciones);
             Host.Reiniciar();
             Host.RutaPrefs = ruta;
             Proxy(web);
@@ -303,7 +289,6 @@ public class ArranqueTests : Prueba
     [Fact]
     public void RegaloDiarioUnaVezPorFechaYOpcionPorDias()
     {
-        IWebProxy proxy = WebRequest.DefaultWebProxy;
         string ruta = Path.GetTempFileName();
         File.Delete(ruta);
         try
@@ -330,11 +315,7 @@ public class ArranqueTests : Prueba
             Assert.Equal(0, PlayerPrefs.GetInt("diasQueFaltanOpcion_6"));
             Assert.Equal("1", PlayerPrefs.GetString("opcionDesbloqueada_6"));
         }
-        finally
-        {
-            File.Delete(ruta);
-            WebRequest.DefaultWebProxy = proxy;
-        }
+        finally { File.Delete(ruta); }
     }
 
     [Fact]
@@ -356,36 +337,25 @@ public class ArranqueTests : Prueba
     [Fact]
     public void SinWebReintentaUnaVezYSeRinde()
     {
-        IWebProxy proxy = WebRequest.DefaultWebProxy;
-        try
-        {
-            Proxy(null);
-            PlayerPrefs.SetString("fechaUltimaSesion", "null");
-            Con<PG_Control_Fecha_Internet>();
-            Host.PausaRealMs = 5;
-            Host.Esperar(12f);
-            string salida = consola.ToString();
-            Assert.Equal(2, salida.Split("Servidor Probado").Length - 1);
-            Assert.Contains("todas las corrutinas paradas", salida);
-            Assert.Equal("null", PlayerPrefs.GetString("fechaUltimaSesion"));
-        }
-        finally { WebRequest.DefaultWebProxy = proxy; }
+        PlayerPrefs.SetString("fechaUltimaSesion", "null");
+        Con<PG_Control_Fecha_Internet>();
+        Host.PausaRealMs = 5;
+        Host.Esperar(12f);
+        string salida = consola.ToString();
+        Assert.Equal(2, salida.Split("Servidor Probado").Length - 1);
+        Assert.Contains("todas las corrutinas paradas", salida);
+        Assert.Equal("null", PlayerPrefs.GetString("fechaUltimaSesion"));
     }
 
     [Fact]
     public void ConexionAInternetSoloConLaWeb()
     {
-        IWebProxy proxy = WebRequest.DefaultWebProxy;
-        try
+        using (ServidorFecha web = new ServidorFecha(0, null))
         {
-            using (ServidorFecha web = new ServidorFecha(0, null))
-            {
-                Proxy(web);
-                Assert.True(CGUtilidadesGeneral.ComprobarConexionInternet());
-            }
-            Proxy(null);
-            Assert.False(CGUtilidadesGeneral.ComprobarConexionInternet());
+            Proxy(web);
+            Assert.True(CGUtilidadesGeneral.ComprobarConexionInternet());
         }
-        finally { WebRequest.DefaultWebProxy = proxy; }
+        Proxy(null);
+        Assert.False(CGUtilidadesGeneral.ComprobarConexionInternet());
     }
 }

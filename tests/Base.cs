@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using UnityEngine;
 using Xunit;
 
@@ -9,23 +11,45 @@ using Xunit;
 /// <summary>
 /// Every test starts from a fresh engine, PlayerPrefs and console, and builds what its job needs
 /// as Unity would: the example's scenes, or objects whose Awake runs once they are wired.
+/// The web is this machine: a closed port unless a test hands in the web date stand-in. A script
+/// exception left recorded fails the test.
 /// </summary>
 public abstract class Prueba : IDisposable
 {
     protected readonly StringWriter consola = new StringWriter();
     readonly TextWriter consolaOriginal = Console.Out;
+    readonly IWebProxy proxyOriginal = WebRequest.DefaultWebProxy;
 
     protected Prueba()
     {
         Host.Reiniciar();
         PG_Manager_Traducciones.lineasTextoMotorMultilenguaje = null;
         Console.SetOut(consola);
+        Proxy(null);
     }
 
     public void Dispose()
     {
         Console.SetOut(consolaOriginal);
+        WebRequest.DefaultWebProxy = proxyOriginal;
+        string[] excepciones = Host.Excepciones.ToArray();
         Host.Reiniciar();
+        Assert.Empty(excepciones);
+    }
+
+    protected static int PuertoLibre()
+    {
+        TcpListener l = new TcpListener(IPAddress.Loopback, 0);
+        l.Start();
+        int puerto = ((IPEndPoint)l.LocalEndpoint).Port;
+        l.Stop();
+        return puerto;
+    }
+
+    /// <summary>The proxy setting points at the web date stand-in, or at a closed port.</summary>
+    protected static void Proxy(ServidorFecha web)
+    {
+        WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + (web == null ? PuertoLibre() : web.Puerto));
     }
 
     protected static string Carpeta { get { return AppContext.BaseDirectory; } }

@@ -397,6 +397,7 @@ public class MenuTests : Prueba
         GameObject contador = Objeto("Contador");
         contador.AddComponent<Text>();
         Con<PG_ContadorDeMonedas>(null, contador);
+        Host.UnFrame();
         PlayerPrefs.SetString("cantidadMonedasRegaloDiario", "1000");
         Host.Clic(Con<borrarEsteScript>().gameObject);
         Assert.Equal(1000, PlayerPrefs.GetInt("monedasConseguidas"));
