@@ -73,7 +73,7 @@ public class PG_Control_Fecha_Internet : PG_Clase_Comunicadora
 					chain.ChainPolicy.RevocationFlag = X509RevocationFlag.EntireChain;
 					chain.ChainPolicy.RevocationMode = X509RevocationMode.Online;
 					chain.ChainPolicy.UrlRetrievalTimeout = new TimeSpan(0, 1, 0);
-					chain.ChainPolicy.VerificationFlags = X509VerificationFlags.AllFlags;
+					chain.ChainPolicy.VerificationFlags = X509VerificationFlags.NoFlag;
 					bool flag = chain.Build((X509Certificate2)certificate);
 					if (!flag)
 					{

@@ -4,7 +4,10 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Security;
 using System.Net.Sockets;
+using System.Security.Cryptography;
+using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Threading.Tasks;
 using UnityEngine;
@@ -345,6 +348,19 @@ public class ArranqueTests : Prueba
         Assert.Equal(2, salida.Split("Servidor Probado").Length - 1);
         Assert.Contains("todas las corrutinas paradas", salida);
         Assert.Equal("null", PlayerPrefs.GetString("fechaUltimaSesion"));
+    }
+
+    [Fact]
+    public void CertificadoDeRaizDesconocidaSeRechaza()
+    {
+        using (RSA rsa = RSA.Create(2048))
+        using (X509Certificate2 propio = new CertificateRequest("CN=google.com", rsa, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1).CreateSelfSigned(DateTimeOffset.UtcNow.AddDays(-1), DateTimeOffset.UtcNow.AddDays(1)))
+        using (X509Chain cadena = new X509Chain())
+        {
+            cadena.ChainPolicy.RevocationMode = X509RevocationMode.NoCheck;
+            Assert.False(cadena.Build(propio));
+            Assert.False(Con<PG_Control_Fecha_Internet>().ValidarCertificado(null, propio, cadena, SslPolicyErrors.RemoteCertificateChainErrors));
+        }
     }
 
     [Fact]

@@ -1,14 +1,15 @@
 // Stand-in for the web sites the app asks the date (PG_Control_Fecha_Internet) and for the page
 // CGUtilidadesGeneral.ComprobarConexionInternet opens. An HTTP proxy on 127.0.0.1: a CONNECT is
-// answered and its tunnel ended with TLS under a self-signed certificate naming those sites, a
-// plain proxied request is answered directly; every answer is 200 with a Date header, now or the
-// date it was given.
+// answered and its tunnel ended with TLS under a self-signed certificate naming those sites, which
+// this user's root store trusts while the stand-in runs; a plain proxied request is answered
+// directly; every answer is 200 with a Date header, now or the date it was given.
 using System;
 using System.Globalization;
 using System.IO;
 using System.Net;
 using System.Net.Security;
 using System.Net.Sockets;
+using System.Runtime.InteropServices;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using System.Text;
@@ -43,6 +44,7 @@ public sealed class ServidorFecha : IDisposable
         }
         escucha = new TcpListener(IPAddress.Loopback, puerto);
         escucha.Start();
+        Confiar(true);
         _ = Aceptar();
     }
 
@@ -100,9 +102,20 @@ public sealed class ServidorFecha : IDisposable
         await flujo.FlushAsync();
     }
 
+    void Confiar(bool confiar)
+    {
+        using (X509Store raiz = new X509Store(StoreName.Root, StoreLocation.CurrentUser))
+        {
+            raiz.Open(OpenFlags.ReadWrite);
+            if (confiar) raiz.Add(X509CertificateLoader.LoadCertificate(certificado.RawData));
+            else raiz.Remove(certificado);
+        }
+    }
+
     public void Dispose()
     {
         escucha.Stop();
+        Confiar(false);
     }
 
     /// <summary>WebDate [port (3128)] [date yyyy-MM-dd (today)]</summary>
@@ -112,6 +125,10 @@ public sealed class ServidorFecha : IDisposable
         DateTime? fecha = args.Length > 1 ? DateTime.ParseExact(args[1], "yyyy-MM-dd", CultureInfo.InvariantCulture) : (DateTime?)null;
         ServidorFecha servidor = new ServidorFecha(puerto, fecha);
         Console.WriteLine("[WebDate] proxy on 127.0.0.1:" + servidor.Puerto + ", Date: " + servidor.Fecha);
-        Thread.Sleep(Timeout.Infinite);
+        using (PosixSignalRegistration.Create(PosixSignal.SIGTERM, c => servidor.Dispose()))
+        using (PosixSignalRegistration.Create(PosixSignal.SIGINT, c => servidor.Dispose()))
+        {
+            Thread.Sleep(Timeout.Infinite);
+        }
     }
 }
