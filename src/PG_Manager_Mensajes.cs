@@ -264,11 +264,11 @@ public class PG_Manager_Mensajes : PG_Clase_Comunicadora
 	//público, función CargarEscena, para cargar una escena pasando su nombre o número de posición
 	public void CargarEscena(bool recargarEscena = false, bool cargarEscenaPorNombre = false, bool cargarEscenaPorNumero = false, string nombreEscena = "", int numeroEscena = 0, bool mostrarPublicidad = false, bool quitarMusicaFondo = true, bool cerrarMensajeActual = true)
 	{
-		if (cerrarMensajeActual)
+		if (cerrarMensajeActual && hayMensajeMostrandose)
 		{
 			// Closed without sound and without opening any queued message, before the loading
 			// screen covers it.
-			CerrarMensajeActual(false, false, true, 0, 0);
+			CerrarMensajeActual(false, false, false, 0, 0);
 		}
 
 		MostrarCargandoEscena();
@@ -291,6 +291,7 @@ public class PG_Manager_Mensajes : PG_Clase_Comunicadora
 			if (nombreEscena == string.Empty && numeroEscena == 0)
 			{
 				print("ERROR AL CARGAR LA ESCENA, NOMBRE O NUMERO DE ESCENA NULO");
+				OcultarCargandoEscena();
 			}
 			//Si se ha pasado un nombre o un número correcto, cargar escena
 			else

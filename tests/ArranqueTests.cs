@@ -225,8 +225,11 @@ public class ArranqueTests : Prueba
         PlayerPrefs.SetString("file_MostrarAdsFinalOpcion", "0");
         PlayerPrefs.SetString("file_FrecuenciaMostrarAdsFinalOpcion", "101");
 
+        Mensajes.tipoAnimacionMensaje = 4;
         Mensajes.CargarEscena(false, false, false, "", 0);
         Assert.Contains("ERROR AL CARGAR LA ESCENA, NOMBRE O NUMERO DE ESCENA NULO", consola.ToString());
+        Assert.False(Mensajes.FondoNegro.activeSelf);
+        Assert.False(Mensajes.bloqueoBotones);
         Mensajes.CargarEscena(false, false, false, "", 4);
         Assert.Contains("ALGO HA FALLADO AL INTENTAR CARGAR ESCENA", consola.ToString());
         Assert.False(Mensajes.FondoNegro.activeSelf);
