@@ -609,9 +609,9 @@ public class PG_Manager_Mensajes : PG_Clase_Comunicadora
 		}
 		else if (miTipoAnimacionCerrar == 5)
 		{
-			// Slides the message out to x = 15, the same right-hand side that opening type 5
+			// Slides the message out to local x = 15, the same right-hand side that opening type 5
 			// enters from.
-			LeanTween.moveX(objetoMensaje, posicionDerechaDeLaCamara, tiempoAnimacionDesaparecer).setOnComplete(() =>
+			LeanTween.moveLocalX(objetoMensaje, posicionDerechaDeLaCamara, tiempoAnimacionDesaparecer).setOnComplete(() =>
 			{
 				//Terminar de cerrar el mensaje
 				CerrarMensajeDespuesDeAnimacion(objetoMensaje);
@@ -829,7 +829,7 @@ public class PG_Manager_Mensajes : PG_Clase_Comunicadora
 			objetoMensaje.transform.localPosition = miVector3;
 			objetoMensaje.transform.localScale = escalaOriginalMensaje;
 
-			LeanTween.move(objetoMensaje, posicionOriginalMensaje, tiempoAnimacionAparecer).setOnComplete(() =>
+			LeanTween.moveLocal(objetoMensaje, posicionOriginalMensaje, tiempoAnimacionAparecer).setOnComplete(() =>
 			{
 				UnPocoMenos(objetoMensaje);
 			});

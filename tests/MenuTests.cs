@@ -39,6 +39,7 @@ public class MenuTests : Prueba
     {
         IniciarApp();
         PG_Manager_Mensajes m = Mensajes;
+        m.transform.position = new Vector3(20f, 0f, 0f);
         for (int tipo = 1; tipo <= 5; tipo++)
         {
             m.MostrarMensaje(m.MensajeConsejos, true, tipo);

@@ -28,6 +28,7 @@ public class LTDescr
     internal Vector3 Valor()
     {
         if (tipo == 5) return desde;
+        if (tipo >= 6) return objetivo.transform.localPosition;
         return tipo <= 1 ? objetivo.transform.position : objetivo.transform.localScale;
     }
 
@@ -37,6 +38,8 @@ public class LTDescr
         Transform t = objetivo.transform;
         if (tipo == 0) t.position = new Vector3(v.x, t.position.y, t.position.z);
         else if (tipo == 1) t.position = v;
+        else if (tipo == 6) t.localPosition = new Vector3(v.x, t.localPosition.y, t.localPosition.z);
+        else if (tipo == 7) t.localPosition = v;
         else if (tipo == 2) t.localScale = v;
         else if (tipo == 3) t.localScale = new Vector3(v.x, t.localScale.y, t.localScale.z);
         else t.localScale = new Vector3(t.localScale.x, v.y, t.localScale.z);
@@ -58,6 +61,10 @@ public static class LeanTween
     public static LTDescr moveX(GameObject gameObject, float to, float time) { return Nuevo(gameObject, 0, new Vector3(to, 0f, 0f), time); }
 
     public static LTDescr move(GameObject gameObject, Vector3 to, float time) { return Nuevo(gameObject, 1, to, time); }
+
+    public static LTDescr moveLocalX(GameObject gameObject, float to, float time) { return Nuevo(gameObject, 6, new Vector3(to, 0f, 0f), time); }
+
+    public static LTDescr moveLocal(GameObject gameObject, Vector3 to, float time) { return Nuevo(gameObject, 7, to, time); }
 
     public static LTDescr scale(GameObject gameObject, Vector3 to, float time) { return Nuevo(gameObject, 2, to, time); }
 
