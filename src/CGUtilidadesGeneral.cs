@@ -148,9 +148,8 @@ public class CGUtilidadesGeneral {
     /// Status 0 passes the body; status 1 passes "Timeout" or the WWW error.
     /// </summary>
     public static IEnumerator DescargarFichero (string url, int timeoutMilisecs, List<ILeeFicheroRemoto> escuchadores, int indiceFichero) {
-		// Only the millisecond field (0-999) is sampled, and elapsed time is summed each frame. A
-		// smaller reading is taken as a rollover, so 900 then 100 adds 1000 - 900 + 100 = 200 ms.
-		int antesTime = DateTime.Now.Millisecond;
+		// Elapsed time is the whole time since the request started, read each frame.
+		DateTime antesTime = DateTime.Now;
 		int contTime = 0;
 		
 		bool huboTimeout = false;
@@ -161,9 +160,7 @@ public class CGUtilidadesGeneral {
 
         Debug.Log("debajo wwww ");
         while (!www.isDone) {
-			int ahoraTime = DateTime.Now.Millisecond;
-			contTime += (ahoraTime>=antesTime) ? ahoraTime - antesTime : 1000 - antesTime + ahoraTime;
-			antesTime = ahoraTime;
+			contTime = (int)(DateTime.Now - antesTime).TotalMilliseconds;
             
 			Debug.Log ("Tiempo transcurrido: "+contTime);
 			

@@ -690,14 +690,14 @@ public class PG_Manager_Mensajes : PG_Clase_Comunicadora
 
 	public void MostrarMensaje(GameObject varMensaje, bool reproducirSonido = true, int tipoAnimacion = 0, bool cerrarEsteMensaje = false, bool alCerrarEsteMensajeAbrirElAnterior = false, bool mensajeCerrableConScape = true, bool forzarMostrarMensaje = false)
 	{
-		// Assigned before the branches so a close-then-open request also records whether the
-		// previous message should come back after this one.
-		varAbrirMensajeAnterior = alCerrarEsteMensajeAbrirElAnterior;
-		print("ABRIR MENSAJE ANTERIOR " + varAbrirMensajeAnterior);
+		print("ABRIR MENSAJE ANTERIOR " + alCerrarEsteMensajeAbrirElAnterior);
 
 		//Si se quiere cerrar este mensaje..
 		if (cerrarEsteMensaje)
 		{
+			// A close-then-open request also records whether the previous message should come
+			// back after this one; a dropped request leaves the open message's flag alone.
+			varAbrirMensajeAnterior = alCerrarEsteMensajeAbrirElAnterior;
 			//Guardar el mensaje para abrirlo cuando se complete la animación de este por cerrar
 			MensajeSiguiente = varMensaje;
 			//Cerrar mensaje

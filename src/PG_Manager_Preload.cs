@@ -1014,6 +1014,7 @@ public class PG_Manager_Preload : MonoBehaviour, CGUtilidadesGeneral.ILeeFichero
                     catch (System.Exception mensaje)
                     {
                         Debug.LogWarning("ERROR RECOGIENDO IMAGEN " + (i + 1) + " " + mensaje);
+                        continue;
                     }
 
 
