@@ -43,7 +43,7 @@ public class PG_Control_Botones_General : PG_Clase_Comunicadora
 
 	public bool reproducirSonidoBoton = true;
 
-	public PG_Control_Botones_General.tipoDeBoton tipoBoton;
+	public tipoDeBoton tipoBoton;
 
 	[Space(10f)]
 	public bool cerrarMensajeActual;
@@ -53,7 +53,7 @@ public class PG_Control_Botones_General : PG_Clase_Comunicadora
 	public bool alCerrarAbrirMensajeAnterior;
 
 	[Space(10f)]
-	public PG_Control_Botones_General.tipoAnimacionMensaje tipoAnimacion;
+	public tipoAnimacionMensaje tipoAnimacion;
 
 	public bool animarBoton = true;
 
@@ -101,45 +101,40 @@ public class PG_Control_Botones_General : PG_Clase_Comunicadora
 		// The pressed scale shrinks x and y by 1.2 (a scale of 1 becomes about 0.83) and leaves z
 		// as it is; both scales are taken once here, so a scale changed after Start is undone on
 		// release.
-		reducirBoton = new Vector3(base.transform.localScale.x / 1.2f, base.transform.localScale.y / 1.2f, base.transform.localScale.z);
-		reestablecerBoton = new Vector3(base.transform.localScale.x, base.transform.localScale.y, base.transform.localScale.z);
+		reducirBoton = new Vector3(transform.localScale.x / 1.2f, transform.localScale.y / 1.2f, transform.localScale.z);
+		reestablecerBoton = new Vector3(transform.localScale.x, transform.localScale.y, transform.localScale.z);
 	}
 
 	private void MetodoCompartir()
 	{
-		// The share message is line 55 of the translated text table, since the index is arg - 1.
-		int arg = 56;
-		string handline = PlayerPrefs.GetString("tituloJuego");
+		// The share message is line 56 of the translated text (1-based), so its index is 55.
+		int lineaTextoShare = 56;
+		string titleShare = PlayerPrefs.GetString("tituloJuego");
 		// The referrer query is appended with a leading "&", so the stored app URL must already
 		// carry a query string for the result to stay a valid URL.
-		string text = PlayerPrefs.GetString("urlAplicacion") + "&referrer=utm_source%3DCompartir%26utm_medium%3DShare";
-		string text2 = PG_Manager_Traducciones.lineasTextoMotorMultilenguaje[arg - 1] + " " + text;
+		string urlShare = PlayerPrefs.GetString("urlAplicacion") + "&referrer=utm_source%3DCompartir%26utm_medium%3DShare";
+		string contentShare = PG_Manager_Traducciones.lineasTextoMotorMultilenguaje[lineaTextoShare - 1] + " " + urlShare;
 		// The plugin class is created before CallShare, which reads the static field and would
 		// fail if it were still unset.
 		sharePluginClass = new AndroidJavaClass("com.ari.tool.UnityAndroidTool");
-		PG_Control_Botones_General.CallShare(handline, string.Empty, text2);
+		CallShare(titleShare, string.Empty, contentShare);
 		// The coin reward is given only on the first share; the flag stays at 1 afterwards, so
 		// later shares pay nothing.
 		if (PlayerPrefs.GetInt("haCompartido") == 0)
 		{
 			PlayerPrefs.SetInt("haCompartido", 1);
-			this.pg_ContadorDeMonedas.darMonedas("monedasPorCompartir", true, 1);
+			pg_ContadorDeMonedas.darMonedas("monedasPorCompartir", true, 1);
 		}
 	}
 
 	public static void CallShare(string handline, string subject, string text)
 	{
-		sharePluginClass.CallStatic("share", new object[]
-		{
-			handline,
-			subject,
-			text
-		});
+		sharePluginClass.CallStatic("share", handline, subject, text);
 	}
 
 	private void AnimarBotonDown()
 	{
-		base.gameObject.transform.localScale = reducirBoton;
+		gameObject.transform.localScale = reducirBoton;
 		if (reproducirSonidoBoton)
 		{
 			pg_Control_Audio_Efectos.PlaySonidoBoton();
@@ -148,7 +143,7 @@ public class PG_Control_Botones_General : PG_Clase_Comunicadora
 
 	private void AnimarBotonUp()
 	{
-		base.gameObject.transform.localScale = reestablecerBoton;
+		gameObject.transform.localScale = reestablecerBoton;
 	}
 
 	private void OnMouseDown()
@@ -189,83 +184,83 @@ public class PG_Control_Botones_General : PG_Clase_Comunicadora
 		{
 			return;
 		}
-		if (tipoBoton == PG_Control_Botones_General.tipoDeBoton.botonCerrarMensajeNormal)
+		if (tipoBoton == tipoDeBoton.botonCerrarMensajeNormal)
 		{
 			pg_Manager_Mensajes.CerrarMensajeActual(alCerrarAbrirMensajeAnterior, false, reproducirSonidoMensajes, (int)tipoAnimacion, (int)tipoAnimacion);
 		}
-		else if (tipoBoton == PG_Control_Botones_General.tipoDeBoton.botonAbrirEscena)
+		else if (tipoBoton == tipoDeBoton.botonAbrirEscena)
 		{
 			pg_Manager_Mensajes.CargarEscena(recargarEscenaActual, escenaPorNombre, escenaPorNumero, nombreEscenaAbrir, numeroEscenaAbrir, mostrarPublicidad, quitarMusicaDeFondo, cerrarMensajeActual);
 		}
 		else
 		{
-			if (tipoBoton == PG_Control_Botones_General.tipoDeBoton.botonMoverCamara)
+			if (tipoBoton == tipoDeBoton.botonMoverCamara)
 			{
 				pg_Manager_Mensajes.MoverCamaraPrincipal(moverCamaraAZona, moverCamaraLibremente, zonaDestinoCamara, destinoCamaraX, destinoCamaraY, tipoAnimacionCamara);
 			}
-			if (tipoBoton == PG_Control_Botones_General.tipoDeBoton.botonCargarOpcionElegida)
+			if (tipoBoton == tipoDeBoton.botonCargarOpcionElegida)
 			{
 				// Scene indices are offset by two from the chosen option, so option 0 loads build
 				// index 2.
 				pg_Manager_Mensajes.CargarEscena(false, false, true, string.Empty, PlayerPrefs.GetInt("opcionElegida") + 2, mostrarPublicidad, quitarMusicaDeFondo, cerrarMensajeActual);
 			}
-			if (tipoBoton == PG_Control_Botones_General.tipoDeBoton.botonMensajeAdvertencias)
+			if (tipoBoton == tipoDeBoton.botonMensajeAdvertencias)
 			{
 				pg_Manager_Mensajes.MostrarMensaje(pg_Manager_Mensajes.MensajeAdvertencias, reproducirSonidoMensajes, (int)tipoAnimacion, cerrarMensajeActual, alCerrarAbrirMensajeAnterior, cerrarEsteMensajeConScape, forzarAunConBloqueoDeBotones);
 			}
-			if (tipoBoton == PG_Control_Botones_General.tipoDeBoton.botonMensajeCompartir)
+			if (tipoBoton == tipoDeBoton.botonMensajeCompartir)
 			{
 				pg_Manager_Mensajes.MostrarMensaje(pg_Manager_Mensajes.MensajeCompartir, reproducirSonidoMensajes, (int)tipoAnimacion, cerrarMensajeActual, alCerrarAbrirMensajeAnterior, cerrarEsteMensajeConScape, forzarAunConBloqueoDeBotones);
 			}
-			if (tipoBoton == PG_Control_Botones_General.tipoDeBoton.botonMensajeConfiguracion)
+			if (tipoBoton == tipoDeBoton.botonMensajeConfiguracion)
 			{
 				pg_Manager_Mensajes.MostrarMensaje(pg_Manager_Mensajes.MensajeConfiguracion, reproducirSonidoMensajes, (int)tipoAnimacion, cerrarMensajeActual, alCerrarAbrirMensajeAnterior, cerrarEsteMensajeConScape, forzarAunConBloqueoDeBotones);
 			}
-			if (tipoBoton == PG_Control_Botones_General.tipoDeBoton.botonMensajeConsejos)
+			if (tipoBoton == tipoDeBoton.botonMensajeConsejos)
 			{
 				pg_Manager_Mensajes.MostrarMensaje(pg_Manager_Mensajes.MensajeConsejos, reproducirSonidoMensajes, (int)tipoAnimacion, cerrarMensajeActual, alCerrarAbrirMensajeAnterior, cerrarEsteMensajeConScape, forzarAunConBloqueoDeBotones);
 			}
-			if (tipoBoton == PG_Control_Botones_General.tipoDeBoton.botonMensajeEncuesta)
+			if (tipoBoton == tipoDeBoton.botonMensajeEncuesta)
 			{
 				pg_Manager_Mensajes.MostrarMensaje(pg_Manager_Mensajes.MensajeEncuesta, reproducirSonidoMensajes, (int)tipoAnimacion, cerrarMensajeActual, alCerrarAbrirMensajeAnterior, cerrarEsteMensajeConScape, forzarAunConBloqueoDeBotones);
 			}
-			if (tipoBoton == PG_Control_Botones_General.tipoDeBoton.botonMensajeMasJuegos)
+			if (tipoBoton == tipoDeBoton.botonMensajeMasJuegos)
 			{
 				pg_Manager_Mensajes.MostrarMensaje(pg_Manager_Mensajes.MensajeMasJuegos, reproducirSonidoMensajes, (int)tipoAnimacion, cerrarMensajeActual, alCerrarAbrirMensajeAnterior, cerrarEsteMensajeConScape, forzarAunConBloqueoDeBotones);
 			}
-			if (tipoBoton == PG_Control_Botones_General.tipoDeBoton.botonMensajePolitica)
+			if (tipoBoton == tipoDeBoton.botonMensajePolitica)
 			{
 				pg_Manager_Mensajes.MostrarMensaje(pg_Manager_Mensajes.MensajePolitica, reproducirSonidoMensajes, (int)tipoAnimacion, cerrarMensajeActual, alCerrarAbrirMensajeAnterior, cerrarEsteMensajeConScape, forzarAunConBloqueoDeBotones);
 			}
-			if (tipoBoton == PG_Control_Botones_General.tipoDeBoton.botonMensajeSalir)
+			if (tipoBoton == tipoDeBoton.botonMensajeSalir)
 			{
 				pg_Manager_Mensajes.MostrarMensaje(pg_Manager_Mensajes.MensajeSalir, reproducirSonidoMensajes, (int)tipoAnimacion, cerrarMensajeActual, alCerrarAbrirMensajeAnterior, cerrarEsteMensajeConScape, forzarAunConBloqueoDeBotones);
 			}
-			if (tipoBoton == PG_Control_Botones_General.tipoDeBoton.botonMensajeTiendaMonedas)
+			if (tipoBoton == tipoDeBoton.botonMensajeTiendaMonedas)
 			{
 				pg_Manager_Mensajes.MostrarMensaje(pg_Manager_Mensajes.MensajeTiendaMonedas, reproducirSonidoMensajes, (int)tipoAnimacion, cerrarMensajeActual, alCerrarAbrirMensajeAnterior, cerrarEsteMensajeConScape, forzarAunConBloqueoDeBotones);
 			}
-			if (tipoBoton == PG_Control_Botones_General.tipoDeBoton.botonMensajeValorar)
+			if (tipoBoton == tipoDeBoton.botonMensajeValorar)
 			{
 				pg_Manager_Mensajes.MostrarMensaje(pg_Manager_Mensajes.MensajeValorar, reproducirSonidoMensajes, (int)tipoAnimacion, cerrarMensajeActual, alCerrarAbrirMensajeAnterior, cerrarEsteMensajeConScape, forzarAunConBloqueoDeBotones);
 			}
-			if (tipoBoton == PG_Control_Botones_General.tipoDeBoton.botonMensajeDescargarApps)
+			if (tipoBoton == tipoDeBoton.botonMensajeDescargarApps)
 			{
 				pg_Manager_Mensajes.MostrarMensaje(pg_Manager_Mensajes.MensajeDescargarAppsRecompensadas, reproducirSonidoMensajes, (int)tipoAnimacion, cerrarMensajeActual, alCerrarAbrirMensajeAnterior, cerrarEsteMensajeConScape, forzarAunConBloqueoDeBotones);
 			}
-			if (tipoBoton == PG_Control_Botones_General.tipoDeBoton.botonValorar)
+			if (tipoBoton == tipoDeBoton.botonValorar)
 			{
 				ValorarAplicacion();
 			}
-			if (tipoBoton == PG_Control_Botones_General.tipoDeBoton.botonMostrarPolitica)
+			if (tipoBoton == tipoDeBoton.botonMostrarPolitica)
 			{
 				MostrarPolitica();
 			}
-			if (tipoBoton == PG_Control_Botones_General.tipoDeBoton.botonSalirDeLaAplicacion)
+			if (tipoBoton == tipoDeBoton.botonSalirDeLaAplicacion)
 			{
 				Application.Quit();
 			}
-			if (tipoBoton == PG_Control_Botones_General.tipoDeBoton.botonCompartir)
+			if (tipoBoton == tipoDeBoton.botonCompartir)
 			{
 				MetodoCompartir();
 			}
