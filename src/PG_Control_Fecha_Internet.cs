@@ -74,8 +74,7 @@ public class PG_Control_Fecha_Internet : PG_Clase_Comunicadora
 					chain.ChainPolicy.RevocationMode = X509RevocationMode.Online;
 					chain.ChainPolicy.UrlRetrievalTimeout = new TimeSpan(0, 1, 0);
 					chain.ChainPolicy.VerificationFlags = X509VerificationFlags.NoFlag;
-					bool flag = chain.Build((X509Certificate2)certificate);
-					if (!flag)
+					if (!chain.Build((X509Certificate2)certificate))
 					{
 						result = false;
 					}
@@ -90,7 +89,7 @@ public class PG_Control_Fecha_Internet : PG_Clase_Comunicadora
 		yield return null;
 		try
 		{
-			string[] array = new string[10]
+			string[] servidores = new string[]
 			{
 				"https://wikipedia.org/",
 				"https://google.com/",
@@ -106,15 +105,15 @@ public class PG_Control_Fecha_Internet : PG_Clase_Comunicadora
 			System.Random random = new System.Random();
 			// Asks one of ten well-known sites, picked at random, and reads only the Date header
 			// of its reply.
-			int num = random.Next(0, 10);
-			print("Servidor Probado:" + array[num]);
-			HttpWebRequest obj = (HttpWebRequest)WebRequest.Create(array[num]);
-			obj.Timeout = 5000;
+			int numeroServidor = random.Next(0, servidores.Length);
+			print("Servidor Probado:" + servidores[numeroServidor]);
+			HttpWebRequest peticion = (HttpWebRequest)WebRequest.Create(servidores[numeroServidor]);
+			peticion.Timeout = 5000;
 			print("Antes de time out");
 			// The validation callback is set process-wide, so it applies to every request the app
 			// makes through ServicePointManager.
 			ServicePointManager.ServerCertificateValidationCallback = ValidarCertificado;
-			obj.BeginGetResponse(metodoRespuesta, obj);
+			peticion.BeginGetResponse(metodoRespuesta, peticion);
 			print("despues de time out");
 		}
 		catch (Exception ex)
@@ -132,9 +131,9 @@ public class PG_Control_Fecha_Internet : PG_Clase_Comunicadora
 		try
 		{
 			print("Entrando en el metodo");
-			HttpWebResponse obj = (asynchronousResult.AsyncState as HttpWebRequest).EndGetResponse(asynchronousResult) as HttpWebResponse;
-			fechaActualTexto = obj.Headers["date"];
-			print("metodooooooooooo" + obj.Headers["date"]);
+			WebResponse respuesta = (asynchronousResult.AsyncState as HttpWebRequest).EndGetResponse(asynchronousResult);
+			fechaActualTexto = respuesta.Headers["date"];
+			print("metodooooooooooo" + respuesta.Headers["date"]);
 		}
 		catch (Exception ex)
 		{
@@ -150,8 +149,8 @@ public class PG_Control_Fecha_Internet : PG_Clase_Comunicadora
 	{
 		// The Date header is in RFC 1123 form, such as "Tue, 05 Mar 2024 10:00:00 GMT"; only the
 		// local short date is kept, so everything below compares whole days.
-		DateTime dt = DateTime.ParseExact(fechaActualTexto, "ddd, dd MMM yyyy HH:mm:ss 'GMT'", CultureInfo.InvariantCulture.DateTimeFormat, DateTimeStyles.AssumeUniversal);
-		fechaActualTexto = dt.ToShortDateString();
+		DateTime fechaInternet = DateTime.ParseExact(fechaActualTexto, "ddd, dd MMM yyyy HH:mm:ss 'GMT'", CultureInfo.InvariantCulture.DateTimeFormat, DateTimeStyles.AssumeUniversal);
+		fechaActualTexto = fechaInternet.ToShortDateString();
 		if (PlayerPrefs.GetString("fechaPrimeraSesion") == "null")
 		{
 			PlayerPrefs.SetString("fechaPrimeraSesion", fechaActualTexto);
@@ -172,15 +171,14 @@ public class PG_Control_Fecha_Internet : PG_Clase_Comunicadora
 		{
 			if (PlayerPrefs.GetString("opcionDesbloqueada_" + i) == "0" && PlayerPrefs.GetString("file_TipoRequerimientoOpcion_" + i) == "6")
 			{
-				DateTime dateTime = Convert.ToDateTime(PlayerPrefs.GetString("fechaPrimeraSesion"));
-				DateTime value = dateTime.AddDays(double.Parse(PlayerPrefs.GetString("file_NumeroDiasOpcion_" + i)));
-				DateTime d = Convert.ToDateTime(fechaActualTexto);
+				DateTime fechaPrimeraSesion = Convert.ToDateTime(PlayerPrefs.GetString("fechaPrimeraSesion"));
+				DateTime fechaDesbloqueo = fechaPrimeraSesion.AddDays(double.Parse(PlayerPrefs.GetString("file_NumeroDiasOpcion_" + i)));
+				DateTime fechaActual = Convert.ToDateTime(fechaActualTexto);
 				// Worked example: first session on day 1 with 5 days gives a target of day 6; on
 				// day 4 two days remain, and on day 6 or later the option unlocks.
-				TimeSpan timeSpan = value - d;
-				int days = timeSpan.Days;
-				PlayerPrefs.SetInt("diasQueFaltanOpcion_" + i, days);
-				if (days <= 0)
+				int diasQueFaltan = (fechaDesbloqueo - fechaActual).Days;
+				PlayerPrefs.SetInt("diasQueFaltanOpcion_" + i, diasQueFaltan);
+				if (diasQueFaltan <= 0)
 				{
 					PlayerPrefs.SetString("opcionDesbloqueada_" + i, "1");
 				}
