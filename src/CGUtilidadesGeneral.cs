@@ -136,7 +136,7 @@ public class CGUtilidadesGeneral {
 	{
 		try {
 			System.Net.WebClient client = new System.Net.WebClient();
-			System.IO.Stream stream = client.OpenRead ("http://www.google.com");
+			client.OpenRead ("http://www.google.com");
 			return true;
 		} catch {
 			return false;

@@ -111,7 +111,7 @@ public class PG_ContadorDeMonedas : PG_Clase_Comunicadora
 
         // The count only goes up. If the total drops, the text stays stale until a restart sets
         // it.
-        while (UnityEngine.PlayerPrefs.GetInt("monedasTotales") > monedasInicio)
+        while (PlayerPrefs.GetInt("monedasTotales") > monedasInicio)
         {
 
 
@@ -130,39 +130,39 @@ public class PG_ContadorDeMonedas : PG_Clase_Comunicadora
 
             // A gap over 10000 jumps in one step to 10000 below the total. For example, 50000 to
             // go makes the counter jump to total − 10000.
-            if (UnityEngine.PlayerPrefs.GetInt("monedasTotales") - monedasInicio > 10000)
+            if (PlayerPrefs.GetInt("monedasTotales") - monedasInicio > 10000)
             {  
                 monedasInicio = monedasInicio + (PlayerPrefs.GetInt("monedasTotales") - monedasInicio) - 10000;
                 textoMarcador.text = monedasInicio.ToString();
 
                 yield return null;
             }
-            else if (UnityEngine.PlayerPrefs.GetInt("monedasTotales") - monedasInicio > 1000)
+            else if (PlayerPrefs.GetInt("monedasTotales") - monedasInicio > 1000)
             {
                 monedasInicio = monedasInicio + 100;
                 textoMarcador.text = monedasInicio.ToString();
                 yield return null;
             }
-            else if (UnityEngine.PlayerPrefs.GetInt("monedasTotales") - monedasInicio > 100)
+            else if (PlayerPrefs.GetInt("monedasTotales") - monedasInicio > 100)
             {
                 monedasInicio = monedasInicio + 10;
                 textoMarcador.text = monedasInicio.ToString();
                 yield return null;
             }
-            else if (UnityEngine.PlayerPrefs.GetInt("monedasTotales") - monedasInicio > 10)
+            else if (PlayerPrefs.GetInt("monedasTotales") - monedasInicio > 10)
             {
                 monedasInicio = monedasInicio + 1;
                 textoMarcador.text = monedasInicio.ToString();
                 yield return null;
             }
-            else if (UnityEngine.PlayerPrefs.GetInt("monedasTotales") - monedasInicio > 2)
+            else if (PlayerPrefs.GetInt("monedasTotales") - monedasInicio > 2)
             {
                 pg_Control_Audio_Efectos.PlaySonidoMoneda();
                 monedasInicio = monedasInicio + 1;
                 textoMarcador.text = monedasInicio.ToString();
                 yield return new WaitForSeconds(0.1f);
             }
-            else if (UnityEngine.PlayerPrefs.GetInt("monedasTotales") - monedasInicio > 1)
+            else if (PlayerPrefs.GetInt("monedasTotales") - monedasInicio > 1)
             {
                 monedasInicio = monedasInicio + 1;
                 textoMarcador.text = monedasInicio.ToString();
@@ -171,7 +171,7 @@ public class PG_ContadorDeMonedas : PG_Clase_Comunicadora
             else
             {
                 // This branch does not yield; it snaps the counter to the total, ending the loop.
-                monedasInicio = UnityEngine.PlayerPrefs.GetInt("monedasTotales");
+                monedasInicio = PlayerPrefs.GetInt("monedasTotales");
                 textoMarcador.text = monedasInicio.ToString();
             }
 

@@ -32,21 +32,21 @@ public class PG_Control_Audio_Efectos : PG_Clase_Comunicadora {
 
         // Sources are added in Awake, so the clips must already be assigned in the inspector.
         // Music loops and never starts on its own.
-        reproductorMusica_1 = gameObject.AddComponent<AudioSource>() as AudioSource;
+        reproductorMusica_1 = gameObject.AddComponent<AudioSource>();
         reproductorMusica_1.clip = musicaFondo;
         reproductorMusica_1.loop = true;
         reproductorMusica_1.playOnAwake = false;
 
-        reproductorAudio_1 = gameObject.AddComponent<AudioSource>() as AudioSource;
+        reproductorAudio_1 = gameObject.AddComponent<AudioSource>();
         reproductorAudio_1.playOnAwake = false;
 
-        reproductorAudio_2 = gameObject.AddComponent<AudioSource>() as AudioSource;
+        reproductorAudio_2 = gameObject.AddComponent<AudioSource>();
         reproductorAudio_2.playOnAwake = false;
 
-        reproductorAudio_3 = gameObject.AddComponent<AudioSource>() as AudioSource;
+        reproductorAudio_3 = gameObject.AddComponent<AudioSource>();
         reproductorAudio_3.playOnAwake = false;
 
-        reproductorAudio_4 = gameObject.AddComponent<AudioSource>() as AudioSource;
+        reproductorAudio_4 = gameObject.AddComponent<AudioSource>();
         reproductorAudio_4.playOnAwake = false;
 
 

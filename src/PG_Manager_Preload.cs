@@ -190,7 +190,7 @@ public class PG_Manager_Preload : MonoBehaviour, CGUtilidadesGeneral.ILeeFichero
     void OnApplicationQuit()
     {
         googleAnalytics = GameObject.Find("GAv4").GetComponent<GoogleAnalyticsV4>();
-        googleAnalytics.LogEvent("Laser", "DisparosLaser", "Disparos", (long)PlayerPrefs.GetInt("disparosLaserAcumulados"));
+        googleAnalytics.LogEvent("Laser", "DisparosLaser", "Disparos", PlayerPrefs.GetInt("disparosLaserAcumulados"));
     }
 
     void Awake()
@@ -907,7 +907,7 @@ public class PG_Manager_Preload : MonoBehaviour, CGUtilidadesGeneral.ILeeFichero
         int tiempoMaxEspera = 6000;
         // The callback list holds only this object, so lecturaTerminada receives the result.
         var fLeeFicheroRemoto = new List<CGUtilidadesGeneral.ILeeFicheroRemoto>();
-        fLeeFicheroRemoto.Add((CGUtilidadesGeneral.ILeeFicheroRemoto)this);
+        fLeeFicheroRemoto.Add(this);
         // The last argument tags the request as file 1. It comes back as indiceFichero in
         // lecturaTerminada.
         StartCoroutine(CGUtilidadesGeneral.DescargarFichero(url, tiempoMaxEspera, fLeeFicheroRemoto, 1));
@@ -918,13 +918,13 @@ public class PG_Manager_Preload : MonoBehaviour, CGUtilidadesGeneral.ILeeFichero
          url =  urlFichero2 + "?t=" + Random.value;
          tiempoMaxEspera = 6000;
          fLeeFicheroRemoto = new List<CGUtilidadesGeneral.ILeeFicheroRemoto>();
-        fLeeFicheroRemoto.Add((CGUtilidadesGeneral.ILeeFicheroRemoto)this);
+        fLeeFicheroRemoto.Add(this);
         StartCoroutine(CGUtilidadesGeneral.DescargarFichero(url, tiempoMaxEspera, fLeeFicheroRemoto, 2));
 
 
         // The main scene opens at once, without waiting for either download. The stored defaults
         // are in effect until a config arrives.
-        UnityEngine.SceneManagement.SceneManager.LoadScene(1);
+        SceneManager.LoadScene(1);
     }
 
 
@@ -958,7 +958,7 @@ public class PG_Manager_Preload : MonoBehaviour, CGUtilidadesGeneral.ILeeFichero
                 StartCoroutine(DescargarSpritesInternet());
                 // Scene 1 was already loaded at the end of Awake. It is loaded again here once the
                 // new configuration is in place.
-                UnityEngine.SceneManagement.SceneManager.LoadScene(1);
+                SceneManager.LoadScene(1);
             }
             else
             {
@@ -972,7 +972,7 @@ public class PG_Manager_Preload : MonoBehaviour, CGUtilidadesGeneral.ILeeFichero
                 {
 
                     StartCoroutine(DescargarSpritesInternet());
-                    UnityEngine.SceneManagement.SceneManager.LoadScene(1);
+                    SceneManager.LoadScene(1);
 
                 }
                 googleAnalytics = GameObject.Find("GAv4").GetComponent<GoogleAnalyticsV4>();
@@ -1040,7 +1040,7 @@ public class PG_Manager_Preload : MonoBehaviour, CGUtilidadesGeneral.ILeeFichero
                         // the sprite.
                         wwwSprite[i] = Sprite.Create(wwwImagen[i].texture, new Rect(0, 0, wwwImagen[i].texture.width, wwwImagen[i].texture.height), new Vector2(0.5f, 0.5f));
 
-                        // Other code can check this flag to know wsprite slot i holds a usable
+                        // Other code can check this flag to know wwwSprite slot i holds a usable
                         // image.
                         imagenCargada[i] = true;
 
