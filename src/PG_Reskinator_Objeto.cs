@@ -75,9 +75,6 @@ public class PG_Reskinator_Objeto : PG_Clase_Comunicadora {
     private TextMesh varTextMesh;
     private Outline varOutLine;
 
-    public PG_Reskinator_Objeto() {
-    }
-
 	void Start () {
 
         // A per-object opt-out checked before the global switch, so this object keeps its scene

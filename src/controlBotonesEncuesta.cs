@@ -62,11 +62,11 @@ public class controlBotonesEncuesta : PG_Clase_Comunicadora {
 	void EnviarEncuesta () {
 
 		//L'enquestat ha contestat l'enquesta
-		string Variable_1 = PlayerPrefs.GetString ("encuestaOpcion") + ";" + PlayerPrefs.GetString ("encuestaGenero") + ";" + PlayerPrefs.GetString ("encuestaEdad")   + ";" + PlayerPrefs.GetString ("encuestaTextoLibre");
+		string respuestasEncuesta = PlayerPrefs.GetString ("encuestaOpcion") + ";" + PlayerPrefs.GetString ("encuestaGenero") + ";" + PlayerPrefs.GetString ("encuestaEdad")   + ";" + PlayerPrefs.GetString ("encuestaTextoLibre");
 		string Idioma = Application.systemLanguage.ToString();
 
 		//Enviem l'enquesta
-		CGUtilidadesGeneral.GAEvento ("Encuesta", "DatosEncuesta", Idioma + ";" + Variable_1, 1);
+		CGUtilidadesGeneral.GAEvento ("Encuesta", "DatosEncuesta", Idioma + ";" + respuestasEncuesta, 1);
 		pg_ContadorDeMonedas.darMonedas ("monedasPorEncuesta", true, 1);
 		mensajeSiguiente.SetActive(true);
 		mensajeActual.SetActive(false);
