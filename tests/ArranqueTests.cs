@@ -15,7 +15,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>J1 start-up, J2 interface text, J5 changing scene, J8 daily gift, J20 internet check.</summary>
+/// <summary>Start-up, interface text, changing scene, daily gift, internet check.</summary>
 public class ArranqueTests : Prueba
 {
     /// <summary>An http server on 127.0.0.1: /config answers a configuration, anything else 404.</summary>

@@ -6,8 +6,8 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>J9 sound, J10 survey, J11 share, J12 links, J13 rewarded video, J14 ads, J15 analytics,
-/// J17 theme, J18 self-contained pop-ups, J19 small effects.</summary>
+/// <summary>Sound, survey, share, links, rewarded video, ads, analytics, theme, self-contained
+/// pop-ups, small effects.</summary>
 public class ComponentesTests : Prueba
 {
     static AudioSource Fuente(string campo)

@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>J3 pop-up messages, J4 screens, J6 options, J7 coins, J16 cross-promotion.</summary>
+/// <summary>Pop-up messages, screens, options, coins, cross-promotion.</summary>
 public class MenuTests : Prueba
 {
     static Vector3 Escala(GameObject go) { return go.transform.localScale; }
